@@ -33,6 +33,11 @@ public class but : MonoBehaviour
         Destroy(this.gameObject);
         Instantiate(blood,transform.position,Quaternion.identity);
     }
+    // Removes the slimeball that has hit nothing in 30 seconds.
+    void quick()
+    {
+        Destroy(this.gameObject);
+    }
 
 
     

@@ -1,238 +1,211 @@
 // A stand-in for the Unity engine, not the engine: the types and members that the scripts of src/ call, and the
-// frame loop that an engine runs (Engine, driven by the host). No rendering, sound, rotation or rigid bodies;
-// every collider is a cube of size 1 at its object's position.
+// frame loop that an engine runs (Engine, driven by the host). Nothing is drawn or heard; a collider is a cube of
+// size 1 at its object's position, with no rotation and no rigid bodies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Object
 {
-    public class Object
+    public string name;
+    public static GameObject Instantiate(GameObject original) => Instantiate(original, original.transform.position, Quaternion.identity);
+    // A scene object made from a prefab: its fields that referred to the prefab or its parts refer to the copy.
+    public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        public string name;
-        public static GameObject Instantiate(GameObject original) => Engine.Copy(original, original.transform.position);
-        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Engine.Copy(original, position);
-        public static void Destroy(GameObject obj) { if (obj != null) Engine.destroyed.Add(obj); }
-        public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
+        var copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
+        copy.transform.position = position;
+        var map = new Dictionary<object, object> { [original] = copy };
+        foreach (var c in original.components) copy.components.Add((Component)(map[c] = c.Copy()));
+        foreach (var c in copy.components)
+            foreach (var f in c.GetType().GetFields(Engine.Any))
+                if (f.GetValue(c) is { } value && map.TryGetValue(value, out var to)) f.SetValue(c, to);
+        return copy;
+    }
+    public static void Destroy(GameObject obj) => Engine.destroyed.Add(obj);
+    public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
+}
+
+public class GameObject : Object
+{
+    public string tag;
+    public bool activeSelf = true;
+    internal bool kept;
+    public readonly Transform transform;
+    public readonly List<Component> components = new();
+    // A prefab is kept out of the scene: it neither updates nor collides.
+    public GameObject(string name, bool prefab = false)
+    {
+        this.name = name;
+        transform = new Transform { gameObject = this };
+        if (!prefab) Engine.scene.Add(this);
+    }
+    // The host's side: puts components on the object, as the editor does.
+    public GameObject With(params Component[] parts)
+    {
+        foreach (var c in parts) { c.gameObject = this; components.Add(c); }
+        return this;
+    }
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+    public void SetActive(bool value) => activeSelf = value;
+    public void SendMessage(string methodName, object value)
+    {
+        foreach (var b in components.OfType<MonoBehaviour>()) Engine.Call(b, methodName, value);
+    }
+    public static GameObject FindGameObjectWithTag(string tag) => Engine.scene.FirstOrDefault(o => o.activeSelf && o.tag == tag);
+}
+
+public class Component : Object
+{
+    public GameObject gameObject;
+    public Transform transform => gameObject.transform;
+    public T GetComponent<T>() => gameObject.GetComponent<T>();
+    internal Component Copy() => (Component)MemberwiseClone();
+}
+public class Behaviour : Component { }
+public class MonoBehaviour : Behaviour
+{
+    internal bool started;
+    public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.clock + time));
+}
+public class Transform : Component
+{
+    public Vector3 position;
+    public void Translate(Vector3 translation) => position = new(position.x + translation.x, position.y + translation.y, position.z + translation.z);
+}
+public class Animator : Behaviour
+{
+    public readonly Dictionary<string, object> values = new();
+    public void SetBool(string name, bool value) => values[name] = value;
+    public void SetFloat(string name, float value) => values[name] = value;
+}
+public class AudioSource : Behaviour { }
+public class Collider : Component { }
+
+public struct Vector3(float x, float y, float z)
+{
+    public float x = x, y = y, z = z;
+    public static Vector3 forward => new(0, 0, 1);
+    public static Vector3 back => new(0, 0, -1);
+    public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+}
+public struct Quaternion { public static Quaternion identity => new(); }
+public enum KeyCode { Space, Return }
+
+public static class Time
+{
+    public static float deltaTime, timeScale = 1;
+    public static float time => (float)Engine.clock;
+}
+public static class Random
+{
+    static readonly System.Random random = new();
+    public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
+}
+public static class Input
+{
+    public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains((key, true));
+    public static bool GetKeyUp(KeyCode key) => Engine.keys.Contains((key, false));
+}
+public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
+public static class Application { public static void Quit() => Engine.quit = true; }
+
+// The engine's own part, which the host drives: scenes by build index, frames, keys.
+public static class Engine
+{
+    public const double Step = 0.02;
+    public static readonly List<GameObject> scene = new();
+    public static int loaded;
+    public static bool quit;
+    internal static double clock;
+    internal static int? load;
+    internal static readonly List<GameObject> destroyed = new();
+    internal static readonly List<(MonoBehaviour b, string method, double at)> invokes = new();
+    internal static readonly HashSet<(KeyCode, bool)> keys = new();
+    internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    static readonly Dictionary<int, Action> builders = new();
+    static HashSet<(GameObject, GameObject)> touching = new();
+    static long steps;
+
+    public static void Register(int buildIndex, Action build) => builders[buildIndex] = build;
+
+    // Loads the first scene as the program starts: time 0, time scale 1 and nothing else in the world.
+    public static void Begin(int buildIndex)
+    {
+        clock = steps = 0;
+        Time.timeScale = 1;
+        quit = false;
+        load = null;
+        scene.Clear(); destroyed.Clear(); invokes.Clear(); touching.Clear();
+        builders[loaded = buildIndex]();
     }
 
-    public class GameObject : Object
-    {
-        public string tag;
-        public bool activeSelf = true;
-        internal bool kept;
-        public readonly Transform transform;
-        public readonly List<Component> components = new();
+    // A key pressed (down) or released, seen by Input in the next frame only.
+    public static void Key(KeyCode key, bool down) => keys.Add((key, down));
 
-        // A prefab is kept out of the scene: it neither updates nor collides.
-        public GameObject(string name, bool prefab = false)
+    public static void Frame(double seconds)
+    {
+        clock += seconds * Time.timeScale;
+        while (Time.timeScale > 0 && (steps + 1) * Step <= clock + 1e-6)
         {
-            this.name = name;
-            transform = new Transform { gameObject = this };
-            if (!prefab) Engine.scene.Add(this);
+            steps++;
+            Time.deltaTime = (float)Step;
+            Send("FixedUpdate");
+            Triggers();
         }
-        public T AddComponent<T>() where T : Component, new()
+        foreach (var i in invokes.Where(i => i.at <= clock + 1e-6).ToList())
         {
-            var component = new T { gameObject = this };
-            components.Add(component);
-            return component;
+            invokes.Remove(i);
+            if (i.b.gameObject.activeSelf && scene.Contains(i.b.gameObject)) Call(i.b, i.method);
         }
-        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public void SetActive(bool value) => activeSelf = value;
-        public void SendMessage(string methodName, object value)
+        Time.deltaTime = (float)(seconds * Time.timeScale);
+        Send("Update");
+        scene.RemoveAll(destroyed.Contains);
+        destroyed.Clear();
+        keys.Clear();
+        if (load is int next)
         {
-            foreach (var b in components.OfType<MonoBehaviour>().ToList()) Engine.Call(b, methodName, value);
-        }
-        public static GameObject FindGameObjectWithTag(string tag) => Engine.scene.FirstOrDefault(o => o.activeSelf && o.tag == tag);
-    }
-
-    public class Component : Object
-    {
-        public GameObject gameObject;
-        public Transform transform => gameObject.transform;
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-        internal Component Copy() => (Component)MemberwiseClone();
-    }
-    public class Behaviour : Component { }
-    public class MonoBehaviour : Behaviour
-    {
-        internal bool started;
-        public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.clock + time));
-    }
-    public class Transform : Component
-    {
-        public Vector3 position;
-        public void Translate(Vector3 translation) =>
-            position = new Vector3(position.x + translation.x, position.y + translation.y, position.z + translation.z);
-    }
-    public class Animator : Behaviour
-    {
-        public readonly Dictionary<string, object> values = new();
-        public void SetBool(string name, bool value) => values[name] = value;
-        public void SetFloat(string name, float value) => values[name] = value;
-    }
-    public class AudioSource : Behaviour { }
-    public class Collider : Component { }
-
-    public struct Vector3
-    {
-        public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 forward => new(0, 0, 1);
-        public static Vector3 back => new(0, 0, -1);
-        public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
-    }
-    public struct Quaternion { public static Quaternion identity => new(); }
-    public enum KeyCode { Space, Return }
-
-    public static class Time
-    {
-        public static float deltaTime;
-        public static float timeScale = 1;
-        public static float time => (float)Engine.clock;
-    }
-    public static class Random
-    {
-        static readonly System.Random random = new();
-        public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
-    }
-    public static class Input
-    {
-        public static bool GetKeyDown(KeyCode key) => Engine.keys.Contains((key, true));
-        public static bool GetKeyUp(KeyCode key) => Engine.keys.Contains((key, false));
-    }
-    public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
-    public static class Application { public static void Quit() => Engine.quit = true; }
-
-    // The engine's own part, which the host drives: scenes by build index, frames, keys.
-    public static class Engine
-    {
-        public const double Step = 0.02;
-        public static readonly List<GameObject> scene = new();
-        public static int loaded;
-        public static bool quit;
-        internal static double clock;
-        internal static int? load;
-        internal static readonly List<GameObject> destroyed = new();
-        internal static readonly List<(MonoBehaviour b, string method, double at)> invokes = new();
-        internal static readonly HashSet<(KeyCode, bool)> keys = new();
-        static readonly Dictionary<int, Action> builders = new();
-        static HashSet<(GameObject, GameObject)> touching = new();
-        static long steps;
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        public static void Register(int buildIndex, Action build) => builders[buildIndex] = build;
-
-        // Loads the first scene as the program starts: time 0, time scale 1 and nothing else in the world.
-        public static void Begin(int buildIndex)
-        {
-            clock = steps = 0;
-            Time.timeScale = 1;
-            quit = false;
             load = null;
-            scene.Clear(); destroyed.Clear(); invokes.Clear(); keys.Clear(); touching.Clear();
-            builders[loaded = buildIndex]();
-        }
-
-        public static void Key(KeyCode key, bool down) => keys.Add((key, down));
-
-        public static void Frame(double seconds)
-        {
-            clock += seconds * Time.timeScale;
-            while (Time.timeScale > 0 && (steps + 1) * Step <= clock + 1e-6)
-            {
-                steps++;
-                Time.deltaTime = (float)Step;
-                Send("FixedUpdate");
-                Triggers();
-            }
-            foreach (var i in invokes.Where(i => i.at <= clock + 1e-6).ToList())
-            {
-                invokes.Remove(i);
-                if (i.b.gameObject.activeSelf && scene.Contains(i.b.gameObject)) Call(i.b, i.method);
-            }
-            Time.deltaTime = (float)(seconds * Time.timeScale);
-            Send("Update");
-            scene.RemoveAll(destroyed.Contains);
-            destroyed.Clear();
-            keys.Clear();
-            if (load is int next)
-            {
-                load = null;
-                scene.RemoveAll(o => !o.kept);
-                builders[loaded = next]();
-            }
-        }
-
-        // Calls a message by name, whatever its access, after the behaviour's Start.
-        internal static void Call(MonoBehaviour b, string method, params object[] args)
-        {
-            if (!b.started) { b.started = true; Call(b, "Start"); }
-            b.GetType().GetMethod(method, Any)?.Invoke(b, args);
-        }
-
-        static void Send(string message)
-        {
-            foreach (var o in scene.ToList())
-                foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
-                    if (o.activeSelf) Call(b, message);
-        }
-
-        // OnTriggerEnter on both objects of each pair of active colliders that begins to overlap.
-        static void Triggers()
-        {
-            var bodies = scene.Where(o => o.activeSelf && o.GetComponent<Collider>() != null).ToList();
-            var now = new HashSet<(GameObject, GameObject)>();
-            for (int i = 0; i < bodies.Count; i++)
-                for (int j = i + 1; j < bodies.Count; j++)
-                {
-                    Vector3 p = bodies[i].transform.position, q = bodies[j].transform.position;
-                    if (Math.Abs(p.x - q.x) < 1 && Math.Abs(p.y - q.y) < 1 && Math.Abs(p.z - q.z) < 1
-                        && now.Add((bodies[i], bodies[j])) && !touching.Contains((bodies[i], bodies[j])))
-                    {
-                        Enter(bodies[i], bodies[j]);
-                        Enter(bodies[j], bodies[i]);
-                    }
-                }
-            touching = now;
-        }
-
-        static void Enter(GameObject o, GameObject other)
-        {
-            foreach (var b in o.components.OfType<MonoBehaviour>().ToList()) Call(b, "OnTriggerEnter", other.GetComponent<Collider>());
-        }
-
-        // A scene object made from a prefab: its fields that referred to the prefab or its parts refer to the copy.
-        internal static GameObject Copy(GameObject original, Vector3 position)
-        {
-            var copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
-            copy.transform.position = position;
-            var map = new Dictionary<object, object> { [original] = copy };
-            foreach (var c in original.components) copy.components.Add((Component)(map[c] = c.Copy()));
-            foreach (var c in copy.components)
-                foreach (var f in c.GetType().GetFields(Any))
-                    if (f.GetValue(c) is { } value && map.TryGetValue(value, out var to)) f.SetValue(c, to);
-            return copy;
+            scene.RemoveAll(o => !o.kept);
+            builders[loaded = next]();
         }
     }
-}
 
-namespace UnityEngine.SceneManagement
-{
-    public static class SceneManager
+    // Calls a message by name, whatever its access, after the behaviour's Start.
+    internal static void Call(MonoBehaviour b, string method, params object[] args)
     {
-        public static void LoadScene(int sceneBuildIndex) => Engine.load = sceneBuildIndex;
+        if (!b.started) { b.started = true; Call(b, "Start"); }
+        b.GetType().GetMethod(method, Any)?.Invoke(b, args);
     }
-}
 
-namespace UnityEngine.UI
-{
-    public class Slider : Component { public float value; }
-    public class Text : Component { public string text; }
-}
+    static void Send(string message)
+    {
+        foreach (var o in scene.ToList())
+            foreach (var b in o.components.OfType<MonoBehaviour>())
+                if (o.activeSelf) Call(b, message);
+    }
 
-namespace UnityEngine.Audio
-{
-    public class AudioMixer { }
+    // OnTriggerEnter on every behaviour of both objects when two active colliders begin to overlap.
+    static void Triggers()
+    {
+        var bodies = scene.Where(o => o.activeSelf && o.GetComponent<Collider>() != null).ToList();
+        var now = new HashSet<(GameObject, GameObject)>();
+        foreach (var a in bodies)
+            foreach (var b in bodies.SkipWhile(b => b != a).Skip(1))
+                if (Overlap(a.transform.position, b.transform.position) && now.Add((a, b)) && !touching.Contains((a, b)))
+                {
+                    Enter(a, b);
+                    Enter(b, a);
+                }
+        touching = now;
+    }
+
+    static bool Overlap(Vector3 p, Vector3 q) => Math.Abs(p.x - q.x) < 1 && Math.Abs(p.y - q.y) < 1 && Math.Abs(p.z - q.z) < 1;
+
+    static void Enter(GameObject o, GameObject other)
+    {
+        foreach (var b in o.components.OfType<MonoBehaviour>()) Call(b, "OnTriggerEnter", other.GetComponent<Collider>());
+    }
 }
