@@ -1,6 +1,5 @@
-// The host's part (the engine's, in Unity): builds scene 0 (main menu) and scene 1 (game) from the scripts of src/,
-// with placeholder objects for art, runs frames on the engine stand-in and takes commands from standard input,
-// printing after each what the screen would show.
+// The host's part (the engine's, in Unity): builds scene 0 (menu) and 1 (game) from the scripts with placeholder
+// art, runs frames on the engine stand-in and, after each command read from standard input, prints the screen.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -43,7 +42,7 @@ public static class Host
         var blood = new GameObject("Blood", true);
         sheep.With(new Collider(), new but { speed = 0.1f, blood = blood }, new kill { sheep = sheep, blood = blood });
         new GameObject("SheepSpawner").With(new build { sheep = sheep, s = body });
-        var mount = Place("Mount", 0, 0, true);
+        var mount = new GameObject("Mount", true);
         mount.With(new Collider(), new move { mount = mount, speed = 0.1f });
         Place("MountSpawner", 10, 0).With(new mountbuild { mount = mount });
         var glass = Place("Glass", 10, -5);
@@ -62,25 +61,24 @@ public static class Host
 
     public static T Find<T>() => Engine.scene.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
 
-    // One command: press|release space|return, click NAME (a button's method) or wait SECONDS; then the screen.
     public static string Run(string command)
     {
         var words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var frames = 1.0;
         switch (words)
         {
             case ["press" or "release", "space" or "return"]:
                 Engine.Key(words[1] == "space" ? KeyCode.Space : KeyCode.Return, words[0] == "press");
-                Engine.Frame(Engine.Step);
                 break;
             case ["click", var name] when Click(name):
-                Engine.Frame(Engine.Step);
                 break;
             case ["wait", var time] when double.TryParse(time, CultureInfo.InvariantCulture, out var seconds):
-                for (var frames = Math.Round(seconds / Engine.Step); frames > 0; frames--) Engine.Frame(Engine.Step);
+                frames = Math.Round(seconds / Engine.Step);
                 break;
             default:
                 return "unknown command: " + command;
         }
+        for (; frames > 0; frames--) Engine.Frame(Engine.Step);
         return Screen();
     }
 
@@ -89,7 +87,7 @@ public static class Host
     {
         var button = Engine.scene.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<MonoBehaviour>()
             .FirstOrDefault(c => c.GetType().GetMethod(name, Type.EmptyTypes) != null);
-        button?.GetType().GetMethod(name, Type.EmptyTypes).Invoke(button, null);
+        if (button != null) Engine.Call(button, name);
         return button != null;
     }
 

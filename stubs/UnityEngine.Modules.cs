@@ -1,4 +1,4 @@
-// The rest of the stand-in for the Unity engine (see UnityEngine.cs): scenes, UI and audio.
+// The rest of the stand-in for the Unity engine (see UnityEngine.cs).
 namespace UnityEngine.SceneManagement
 {
     public static class SceneManager { public static void LoadScene(int sceneBuildIndex) => Engine.load = sceneBuildIndex; }

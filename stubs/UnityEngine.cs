@@ -1,6 +1,5 @@
-// A stand-in for the Unity engine, not the engine: the types and members that the scripts of src/ call, and the
-// frame loop that an engine runs (Engine, driven by the host). Nothing is drawn or heard; a collider is a cube of
-// size 1 at its object's position, with no rotation and no rigid bodies.
+// A stand-in for the Unity engine, not the engine: what the scripts of src/ call, and the frame loop that an engine
+// runs (Engine, driven by the host). Nothing is drawn or heard; a collider is a cube of size 1, with no rotation.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +11,7 @@ public class Object
 {
     public string name;
     public static GameObject Instantiate(GameObject original) => Instantiate(original, original.transform.position, Quaternion.identity);
-    // A scene object made from a prefab: its fields that referred to the prefab or its parts refer to the copy.
+    // Fields that referred to the prefab or its parts refer to the copy.
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
         var copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
@@ -24,7 +23,7 @@ public class Object
                 if (f.GetValue(c) is { } value && map.TryGetValue(value, out var to)) f.SetValue(c, to);
         return copy;
     }
-    public static void Destroy(GameObject obj) => Engine.destroyed.Add(obj);
+    public static void Destroy(GameObject obj) => obj?.gone = true;
     public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
 }
 
@@ -32,17 +31,16 @@ public class GameObject : Object
 {
     public string tag;
     public bool activeSelf = true;
-    internal bool kept;
-    public readonly Transform transform;
+    internal bool kept, gone;
+    public readonly Transform transform = new();
     public readonly List<Component> components = new();
     // A prefab is kept out of the scene: it neither updates nor collides.
     public GameObject(string name, bool prefab = false)
     {
         this.name = name;
-        transform = new Transform { gameObject = this };
         if (!prefab) Engine.scene.Add(this);
     }
-    // The host's side: puts components on the object, as the editor does.
+    // The host's side, as the editor: puts components on the object.
     public GameObject With(params Component[] parts)
     {
         foreach (var c in parts) { c.gameObject = this; components.Add(c); }
@@ -50,10 +48,7 @@ public class GameObject : Object
     }
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
     public void SetActive(bool value) => activeSelf = value;
-    public void SendMessage(string methodName, object value)
-    {
-        foreach (var b in components.OfType<MonoBehaviour>()) Engine.Call(b, methodName, value);
-    }
+    public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
     public static GameObject FindGameObjectWithTag(string tag) => Engine.scene.FirstOrDefault(o => o.activeSelf && o.tag == tag);
 }
 
@@ -101,8 +96,7 @@ public static class Time
 }
 public static class Random
 {
-    static readonly System.Random random = new();
-    public static int Range(int minInclusive, int maxExclusive) => random.Next(minInclusive, maxExclusive);
+    public static int Range(int minInclusive, int maxExclusive) => System.Random.Shared.Next(minInclusive, maxExclusive);
 }
 public static class Input
 {
@@ -121,7 +115,6 @@ public static class Engine
     public static bool quit;
     internal static double clock;
     internal static int? load;
-    internal static readonly List<GameObject> destroyed = new();
     internal static readonly List<(MonoBehaviour b, string method, double at)> invokes = new();
     internal static readonly HashSet<(KeyCode, bool)> keys = new();
     internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -137,12 +130,11 @@ public static class Engine
         clock = steps = 0;
         Time.timeScale = 1;
         quit = false;
-        load = null;
-        scene.Clear(); destroyed.Clear(); invokes.Clear(); touching.Clear();
+        scene.Clear(); invokes.Clear(); touching.Clear();
         builders[loaded = buildIndex]();
     }
 
-    // A key pressed (down) or released, seen by Input in the next frame only.
+    // Pressed (down) or released: seen by Input in the next frame only.
     public static void Key(KeyCode key, bool down) => keys.Add((key, down));
 
     public static void Frame(double seconds)
@@ -152,7 +144,7 @@ public static class Engine
         {
             steps++;
             Time.deltaTime = (float)Step;
-            Send("FixedUpdate");
+            Broadcast("FixedUpdate");
             Triggers();
         }
         foreach (var i in invokes.Where(i => i.at <= clock + 1e-6).ToList())
@@ -161,9 +153,8 @@ public static class Engine
             if (i.b.gameObject.activeSelf && scene.Contains(i.b.gameObject)) Call(i.b, i.method);
         }
         Time.deltaTime = (float)(seconds * Time.timeScale);
-        Send("Update");
-        scene.RemoveAll(destroyed.Contains);
-        destroyed.Clear();
+        Broadcast("Update");
+        scene.RemoveAll(o => o.gone);
         keys.Clear();
         if (load is int next)
         {
@@ -174,20 +165,23 @@ public static class Engine
     }
 
     // Calls a message by name, whatever its access, after the behaviour's Start.
-    internal static void Call(MonoBehaviour b, string method, params object[] args)
+    public static void Call(MonoBehaviour b, string method, params object[] args)
     {
         if (!b.started) { b.started = true; Call(b, "Start"); }
         b.GetType().GetMethod(method, Any)?.Invoke(b, args);
     }
 
-    static void Send(string message)
+    internal static void Send(GameObject o, string method, params object[] args)
     {
-        foreach (var o in scene.ToList())
-            foreach (var b in o.components.OfType<MonoBehaviour>())
-                if (o.activeSelf) Call(b, message);
+        foreach (var b in o.components.OfType<MonoBehaviour>()) Call(b, method, args);
     }
 
-    // OnTriggerEnter on every behaviour of both objects when two active colliders begin to overlap.
+    static void Broadcast(string message)
+    {
+        foreach (var o in scene.ToList()) if (o.activeSelf) Send(o, message);
+    }
+
+    // OnTriggerEnter on both objects when two active colliders begin to overlap.
     static void Triggers()
     {
         var bodies = scene.Where(o => o.activeSelf && o.GetComponent<Collider>() != null).ToList();
@@ -196,16 +190,11 @@ public static class Engine
             foreach (var b in bodies.SkipWhile(b => b != a).Skip(1))
                 if (Overlap(a.transform.position, b.transform.position) && now.Add((a, b)) && !touching.Contains((a, b)))
                 {
-                    Enter(a, b);
-                    Enter(b, a);
+                    Send(a, "OnTriggerEnter", b.GetComponent<Collider>());
+                    Send(b, "OnTriggerEnter", a.GetComponent<Collider>());
                 }
         touching = now;
     }
 
     static bool Overlap(Vector3 p, Vector3 q) => Math.Abs(p.x - q.x) < 1 && Math.Abs(p.y - q.y) < 1 && Math.Abs(p.z - q.z) < 1;
-
-    static void Enter(GameObject o, GameObject other)
-    {
-        foreach (var b in o.components.OfType<MonoBehaviour>()) Call(b, "OnTriggerEnter", other.GetComponent<Collider>());
-    }
 }
