@@ -32,12 +32,13 @@ public static class Host
         Slider bar = new() { value = 1 };
         Text score = new(), final = new();
         var body = Place("Player", 0, 0);
+        var paused = Panel("PausePanel");
         var killZone = Place("KillZone", 0, -1.5f).With(new Collider());
         killZone.SetActive(false);
         body.With(new Collider(), new Animator(),
             new heathe { healthslider = bar, text = score, text2 = final, gameover = Panel("GameOver").With(final),
                 teach = Panel("Tutorial"), ui = new GameObject("UI").With(bar, score) },
-            new player { Player = body, kill = killZone, teach = new GameObject("Hint"), teach2 = new GameObject("Hint2") });
+            new player { Player = body, kill = killZone, teach = new GameObject("Hint"), teach2 = new GameObject("Hint2"), pause = paused });
         var sheep = Place("Sheep", 0, -10, true);
         var blood = new GameObject("Blood", true);
         sheep.With(new Collider(), new but { speed = 0.1f, blood = blood }, new kill { sheep = sheep, blood = blood });
@@ -47,7 +48,7 @@ public static class Host
         Place("MountSpawner", 10, 0).With(new mountbuild { mount = mount });
         var glass = Place("Glass", 10, -5);
         glass.With(new Collider(), new destroy { glass = glass });
-        new GameObject("PauseMenu").With(new gamescence { pause = Panel("PausePanel") }, new pause());
+        new GameObject("PauseMenu").With(new gamescence { pause = paused }, new pause());
     }
 
     static GameObject Panel(string name) => new(name) { activeSelf = false };

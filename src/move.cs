@@ -7,8 +7,7 @@ public class move : MonoBehaviour
     // Update is called once per frame
     void FixedUpdate()
     {
-        // Time.time counts from startup, so after a scene reload this gate is already open.
-        if(Time.time >= 3.8)
+        if(Time.timeSinceLevelLoad >= 3.8)
 
         transform.Translate(Vector3.back * speed);
     }

@@ -4,7 +4,7 @@ public class pause : MonoBehaviour
 {
     public void Puase()
     {
-        // Only freezes time; unfreezing is done by gamescence methods or player's Return key.
+        // Only freezes time; unfreezing is done by gamescence methods.
         Time.timeScale = 0f;
     }
 }

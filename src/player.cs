@@ -12,6 +12,7 @@ public class player : MonoBehaviour
     public GameObject teach;
     public GameObject teach2;
     public AudioSource hit;
+    public GameObject pause;
     // Start is called before the first frame update
     void Start()
     {
@@ -27,7 +28,7 @@ public class player : MonoBehaviour
     {
         // After 3 seconds the intro parameter is set and the first hint removed; repeats
         // harmlessly each frame.
-        if(Time.time >= 3)
+        if(Time.timeSinceLevelLoad >= 3)
         {
             time.SetFloat("time",1);
             Destroy(teach);
@@ -51,8 +52,9 @@ public class player : MonoBehaviour
         {
             ani.SetBool("hit",false);
             up.SetBool("up", true);
-            // This also resumes a game paused through the pause menu or game over.
-            Time.timeScale = 1;
+            // Not under the pause menu or game over, which stay frozen.
+            if (!pause.activeSelf && !GetComponent<heathe>().gameover.activeSelf)
+                Time.timeScale = 1;
             Destroy(teach2);
         }
         if (Input.GetKeyUp(KeyCode.Return))

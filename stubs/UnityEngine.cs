@@ -14,7 +14,7 @@ public class Object
     // Fields that referred to the prefab or its parts refer to the copy.
     public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
     {
-        var copy = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
+        var copy = new GameObject(original.name) { tag = original.tag };
         copy.transform.position = position;
         var map = new Dictionary<object, object> { [original] = copy };
         foreach (var c in original.components) copy.components.Add((Component)(map[c] = c.Copy()));
@@ -93,6 +93,7 @@ public static class Time
 {
     public static float deltaTime, timeScale = 1;
     public static float time => (float)Engine.clock;
+    public static float timeSinceLevelLoad => (float)(Engine.clock - Engine.since);
 }
 public static class Random
 {
@@ -113,7 +114,7 @@ public static class Engine
     public static readonly List<GameObject> scene = new();
     public static int loaded;
     public static bool quit;
-    internal static double clock;
+    internal static double clock, since;
     internal static int? load;
     internal static readonly List<(MonoBehaviour b, string method, double at)> invokes = new();
     internal static readonly HashSet<(KeyCode, bool)> keys = new();
@@ -127,7 +128,7 @@ public static class Engine
     // Loads the first scene as the program starts: time 0, time scale 1 and nothing else in the world.
     public static void Begin(int buildIndex)
     {
-        clock = steps = 0;
+        clock = since = steps = 0;
         Time.timeScale = 1;
         quit = false;
         scene.Clear(); invokes.Clear(); touching.Clear();
@@ -160,6 +161,7 @@ public static class Engine
         {
             load = null;
             scene.RemoveAll(o => !o.kept);
+            since = clock;
             builders[loaded = next]();
         }
     }

@@ -86,7 +86,7 @@ public class GameTests
     {
         Play(1, "wait 6", "press return", "wait 5");
         Assert.Equal((true, 1f), (Health.health < 90, Time.timeScale));
-        Run("wait 35");
+        Run("wait 35", "press return");
         Assert.Equal((1, 0, 0f, 0f, "0"), (Count("GameOver"), Count("UI"), Time.timeScale, Health.healthslider.value, Health.text2.text));
     }
 
@@ -101,13 +101,13 @@ public class GameTests
         Assert.Equal((0, "30"), (Health.health, Health.text2.text));
     }
 
-    // Return restarts time stopped by the pause menu too.
+    // Return does not end the pause.
     [Fact]
     public void PauseMenuPausesResumesRetriesAndGoesHome()
     {
-        Play(1, "click puaseanimation", "click Puase");
+        Play(1, "click puaseanimation", "click Puase", "press return");
         Assert.Equal((1, 0f), (Count("PausePanel"), Time.timeScale));
-        Run("click kip", "click Puase", "press return");
+        Run("click kip");
         Assert.Equal((0, 1f), (Count("PausePanel"), Time.timeScale));
         Run("click Puase", "click retry");
         Assert.Equal((1, 1f, 1), (Engine.loaded, Time.timeScale, Count("Hint2")));
