@@ -4,7 +4,7 @@ using UnityEngine.UI;
 //Player node & Player life
 public class heathe : MonoBehaviour
 {
-    public int health = 100;
+    public int health = maxhealth;
     public const int maxhealth = 100;
     private Animator ani;
     public Slider healthslider;
@@ -44,7 +44,7 @@ public class heathe : MonoBehaviour
             text2.GetComponent<Text>().text = truescore.ToString();
         }
         //healthbar-
-        healthslider.value = health / 100.0f;
+        healthslider.value = health / (float)maxhealth;
     }
     private void teachphoto()
     {
