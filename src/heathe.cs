@@ -41,7 +41,7 @@ public class heathe : MonoBehaviour
             this.gameover.SetActive(true);
             ui.SetActive(false);
             Time.timeScale = 0;
-            text2.GetComponent<Text>().text = truescore.ToString();
+            text2.text = truescore.ToString();
         }
         //healthbar-
         healthslider.value = health / (float)maxhealth;
@@ -65,7 +65,7 @@ public class heathe : MonoBehaviour
     //truescore show ui
     private void FixedUpdate()
     {
-        text.GetComponent<Text>().text = truescore.ToString();
+        text.text = truescore.ToString();
     }
 
 }
